@@ -1,0 +1,3 @@
+public abstract class Strings {
+    public static string STANDNUMMER = "Standnummer";
+}
