@@ -15,7 +15,7 @@ public class Aussteller
     public string Standnummer { get; set; }
     public string Beschreibung { get; set; }
     /// <summary>
-    /// Stored separately from ID, but the shown lookups by marker compare against ID.
+    /// Stored separately from ID; the lookups by marker compare against this column.
     /// </summary>
     public int MarkerID { get; set; }
     public string Email { get; set; }

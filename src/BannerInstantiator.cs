@@ -59,8 +59,8 @@ public class BannerInstantiator : MonoBehaviour,
     {
         if (myModelPrefab != null)
         {
-            // The marker ID is passed to getExhibitor, which matches it against the exhibitor's ID
-            // column.
+            // The marker ID is passed to getExhibitor, which matches it against the exhibitor's
+            // MarkerID column.
             int markerid = GetComponent<MarkerBehaviour>().Marker.MarkerID;
             // Instantiate and position the 3D model: be sure to ensure the
             // object has a Renderer after instantiation so it becomes visible

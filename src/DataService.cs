@@ -44,9 +44,9 @@ public class DataService
     //Returns the Exhibitor with the given Marker.
     public Aussteller getExhibitor(int MarkerID)
     {
-        // Filters on ID, not MarkerID; gives null when no row matches, so callers reading fields
+        // Filters on MarkerID, not ID; gives null when no row matches, so callers reading fields
         // throw.
-        var ex = _connection.Table<Aussteller>().Where(x => x.ID == MarkerID).FirstOrDefault();
+        var ex = _connection.Table<Aussteller>().Where(x => x.MarkerID == MarkerID).FirstOrDefault();
         return ex;
     }
 
