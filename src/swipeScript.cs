@@ -59,9 +59,8 @@ public class swipeScript : MonoBehaviour {
                     // Stays true until the next touch begins, so barMoving keeps acting on every
                     // frame after release.
                     touchEnded = true;
-                    // World x minus the local start x; these agree only while the parent sits at
-                    // the origin.
-                    deltaDistance = objectToMove.transform.position.x - objectStartPosX;
+                    // Local x minus the local start x, so the parent's offset does not count.
+                    deltaDistance = objectToMove.transform.localPosition.x - objectStartPosX;
                     barMoving.setDeltaDistance(deltaDistance);
                     break;
             }
