@@ -52,8 +52,8 @@ public class BannerInstantiator : MonoBehaviour,
 
 
     /// <summary>
-    /// Each found event instantiates a fresh banner; earlier ones are only hidden on loss, never
-    /// destroyed.
+    /// Each found event instantiates a fresh banner and destroys the one before, so one shows at a
+    /// time.
     /// </summary>
     private void OnTrackingFound()
     {
@@ -62,6 +62,10 @@ public class BannerInstantiator : MonoBehaviour,
             // The marker ID is passed to getExhibitor, which matches it against the exhibitor's
             // MarkerID column.
             int markerid = GetComponent<MarkerBehaviour>().Marker.MarkerID;
+            if (myModelTrf != null)
+            {
+                Destroy(myModelTrf.gameObject);
+            }
             // Instantiate and position the 3D model: be sure to ensure the
             // object has a Renderer after instantiation so it becomes visible
             myModelTrf = (Transform)Instantiate(myModelPrefab);

@@ -100,6 +100,18 @@ namespace UnityEngine
             return (T)copy.components[original.gameObject.components.IndexOf(original)];
         }
 
+        // The object and its children are gone at once; Unity waits for the end of the frame.
+        public static void Destroy(Object obj)
+        {
+            Transform t = ((GameObject)obj).transform;
+            foreach (Transform child in t.children.ToArray())
+            {
+                Destroy(child.gameObject);
+            }
+            t.parent = null;
+            Engine.objects.Remove(t.gameObject);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             ((GameObject)target).kept = true;

@@ -37,6 +37,9 @@ public class ExampleTests
         Assert.Contains("Marker7/Banner/Board/NameText: \"ACME\" size 1", output);
         Assert.Contains("Marker7/Banner/Board/NumberText: \"A1\"", output);
         Assert.DoesNotContain("Marker7", last(output));
+
+        // Found twice, as when detected turns tracked, then lost: no banner of the first stays.
+        Assert.DoesNotContain("Marker7", last(run(ACME, "track 7", "track 7", "lose 7")));
     }
 
     [Fact]
