@@ -121,11 +121,11 @@ public class BannerInstantiator : MonoBehaviour,
     /// </summary>
     string splitTextInLines(string inputText, string splitstr)
     {
-        // The -1 and +4 drop the space before and after the three-character anchor; this assumes
-        // exactly one space on each side.
-        string firstHalf = inputText.Substring(0, inputText.IndexOf(splitstr)-1);
+        // The spaces around the three-character anchor are trimmed, so no letter of the name is
+        // dropped.
+        string firstHalf = inputText.Substring(0, inputText.IndexOf(splitstr)).TrimEnd();
         string splitString = inputText.Substring(inputText.IndexOf(splitstr), 3);
-        string secondHalf = inputText.Substring(inputText.IndexOf(splitstr)+4);
+        string secondHalf = inputText.Substring(inputText.IndexOf(splitstr)+3).TrimStart();
 
         string output;
 
