@@ -16,7 +16,7 @@ public class BannerInstantiator : MonoBehaviour,
     /// Name length above which the banner text is shrunk; a float so the scale ratio below is not
     /// integer division.
     /// </summary>
-    float MAXIUMALLOWEDTEXTLENGTH = 13;
+    float MAXIMUMALLOWEDTEXTLENGTH = 13;
     void Start()
 
     {
@@ -95,16 +95,16 @@ public class BannerInstantiator : MonoBehaviour,
             string splitAnchor = "für";
 
             // Long names shrink by 13/length; a 26-character name gets half the character size.
-            if (exhibitorNameText.text.Length > MAXIUMALLOWEDTEXTLENGTH) {
+            if (exhibitorNameText.text.Length > MAXIMUMALLOWEDTEXTLENGTH) {
                 
                 if (exhibitorNameText.text.Contains(splitAnchor))
                 {
                     // Splitting on the anchor word halves the longest line, so the shrink uses the
                     // longer part instead of the full length.
                     exhibitorNameText.text = splitTextInLines(exhibitorNameText.text, splitAnchor);
-                    exhibitorNameText.characterSize = exhibitorNameText.characterSize * (MAXIUMALLOWEDTEXTLENGTH / longestpart);
+                    exhibitorNameText.characterSize = exhibitorNameText.characterSize * (MAXIMUMALLOWEDTEXTLENGTH / longestpart);
                 }else{
-                     exhibitorNameText.characterSize = exhibitorNameText.characterSize * (MAXIUMALLOWEDTEXTLENGTH / exhibitorNameText.text.Length);
+                     exhibitorNameText.characterSize = exhibitorNameText.characterSize * (MAXIMUMALLOWEDTEXTLENGTH / exhibitorNameText.text.Length);
                 }
             }else{
                 // Short names are reset to size 1 so the prefab's size is not relied on.
