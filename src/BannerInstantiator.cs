@@ -68,7 +68,7 @@ public class BannerInstantiator : MonoBehaviour,
             }
             // Instantiate and position the 3D model: be sure to ensure the
             // object has a Renderer after instantiation so it becomes visible
-            myModelTrf = (Transform)Instantiate(myModelPrefab);
+            myModelTrf = Instantiate(myModelPrefab);
             // Parenting to the trackable makes the banner follow the marker pose.
             myModelTrf.parent = mTrackableBehaviour.transform;
 
