@@ -121,11 +121,10 @@ public class BannerInstantiator : MonoBehaviour,
     /// </summary>
     string splitTextInLines(string inputText, string splitstr)
     {
-        // The spaces around the three-character anchor are trimmed, so no letter of the name is
-        // dropped.
+        // The spaces around the anchor are trimmed, so no letter of the name is dropped.
         string firstHalf = inputText.Substring(0, inputText.IndexOf(splitstr)).TrimEnd();
-        string splitString = inputText.Substring(inputText.IndexOf(splitstr), 3);
-        string secondHalf = inputText.Substring(inputText.IndexOf(splitstr)+3).TrimStart();
+        string splitString = inputText.Substring(inputText.IndexOf(splitstr), splitstr.Length);
+        string secondHalf = inputText.Substring(inputText.IndexOf(splitstr)+splitstr.Length).TrimStart();
 
         string output;
 
