@@ -27,10 +27,9 @@ public class DataService
 
             Debug.Log("Database written");
         }
-        var dbPath = filepath;
         // The last argument turns off storing DateTime values as ticks.
-        _connection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
-        Debug.Log("Final PATH: " + dbPath);
+        _connection = new SQLiteConnection(filepath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
+        Debug.Log("Final PATH: " + filepath);
     }
 
     public void CreateDB()
@@ -46,8 +45,7 @@ public class DataService
     {
         // Filters on MarkerID, not ID; gives null when no row matches, so callers reading fields
         // throw.
-        var ex = _connection.Table<Aussteller>().Where(x => x.MarkerID == MarkerID).FirstOrDefault();
-        return ex;
+        return _connection.Table<Aussteller>().Where(x => x.MarkerID == MarkerID).FirstOrDefault();
     }
 
     //Gets an Exhibitor by giving the Name as tstring type
@@ -55,8 +53,7 @@ public class DataService
     {
         // Only the first exhibitor with an exact, case-sensitive name match is returned; null if
         // none.
-        var returnValue = _connection.Table<Aussteller>().Where(x => x.Name == Name).FirstOrDefault();
-        return returnValue;
+        return _connection.Table<Aussteller>().Where(x => x.Name == Name).FirstOrDefault();
     }
 
     //Gets the Exhibitors of a specifyed type
