@@ -41,8 +41,7 @@ public class swipeScript : MonoBehaviour {
                     break;
 
                 case TouchPhase.Moved:
-                    Vector2 deltaPosition = touch.deltaPosition;
-                    touchSpeed = deltaPosition.x;
+                    touchSpeed = touch.deltaPosition.x;
 
                     if (moveDirectionIsValid(touchSpeed))
                     {
