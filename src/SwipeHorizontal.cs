@@ -33,8 +33,7 @@ public class SwipeHorizontal : MonoBehaviour
                 case TouchPhase.Ended:
                     {
                         // Only horizontal travel counts; vertical finger movement is ignored.
-                        Vector3 temp = new Vector3(touch.position.x, 0f, 0f) - new Vector3(startPos.x, 0f, 0f);
-                        float swipedistance = temp.magnitude;
+                        float swipedistance = (new Vector3(touch.position.x, 0f, 0f) - new Vector3(startPos.x, 0f, 0f)).magnitude;
                         if (swipedistance > minSwipeDistX)
                         {
                             float swipeValue = Mathf.Sign(touch.position.x - startPos.x);
